@@ -1,0 +1,6 @@
+namespace Username_Checker
+{
+    class Users
+    {
+    }
+}
