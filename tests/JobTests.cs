@@ -82,22 +82,15 @@ namespace Username_Checker
             Assert.Equal("hunter22", Password("bob"));
         }
 
-        [Fact]
-        public void Login_AsksAgainForAnUnknownName_ThenOpensShapes()
+        [Theory]
+        [InlineData("nobody\nalice\nsecret1\n", "Please enter a vaild username!")]
+        [InlineData("alice\nsecret2\nsecret1\nalice\nsecret1\n", "Password incorrect!")]
+        public void Login_AsksAgainUntilRight_ThenOpensShapes(string input, string refusal)
         {
             Run("alice\nsecret1\n", Create.UserCreation);
-            var output = Run("nobody\nalice\nsecret1\n", Create.Login);
-            Assert.Contains("Please enter a vaild username!", output);
+            var output = Run(input, Create.Login);
+            Assert.Contains(refusal, output);
             Assert.Contains("What shape would you like to work the area out of?", output);
-        }
-
-        [Fact]
-        public void Login_RefusesAWrongPassword()
-        {
-            Run("alice\nsecret1\n", Create.UserCreation);
-            var output = Run("alice\nsecret2\nsecret1\nalice\nsecret1\n", Create.Login);
-            Assert.Contains("Password incorrect!", output);
-            Assert.Contains("What shape would you like", output);
         }
 
         [Theory]
