@@ -96,17 +96,14 @@ namespace Username_Checker
                 var password = Console.ReadLine();
                 string hashedPassword = StringUtil.Crypt(password);
                 
-                if (hashedPassword == passwordRead)
-                {
-                    Console.Clear();
-                    Shape.ShapeSelection();
-                }
-                else if (hashedPassword != passwordRead)
+                while (hashedPassword != passwordRead)
                 {
                     Console.WriteLine("Password incorrect!\nPlease enter your correct password below:\n");
                     password = Console.ReadLine();
-                    Login();
+                    hashedPassword = StringUtil.Crypt(password);
                 }
+                Console.Clear();
+                Shape.ShapeSelection();
             }
         }
 

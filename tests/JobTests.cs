@@ -84,7 +84,7 @@ namespace Username_Checker
 
         [Theory]
         [InlineData("nobody\nalice\nsecret1\n", "Please enter a vaild username!")]
-        [InlineData("alice\nsecret2\nsecret1\nalice\nsecret1\n", "Password incorrect!")]
+        [InlineData("alice\nsecret2\nsecret1\n", "Password incorrect!")]
         public void Login_AsksAgainUntilRight_ThenOpensShapes(string input, string refusal)
         {
             Run("alice\nsecret1\n", Create.UserCreation);
