@@ -30,7 +30,7 @@ namespace Username_Checker
                 Console.WriteLine(suggestion);
                 Console.WriteLine("Please input a new username.");
                 username = Console.ReadLine();
-                var Create = new Create(username, password);
+                new Create(username, password);
                 return;
             }
             // Writing password to the file
@@ -70,7 +70,7 @@ namespace Username_Checker
 
             string hashedPassword = StringUtil.Crypt(password);
 
-            var Create = new Create(username, hashedPassword);
+            new Create(username, hashedPassword);
         }
         // Will login the selected user
         public static void Login() {
