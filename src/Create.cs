@@ -88,9 +88,9 @@ namespace Username_Checker
             }
             else if(File.Exists(path))
             {
-                var reader_a = new StreamReader(path);
-                var passwordRead = reader_a.ReadLine();
-                reader_a.Close();
+                var reader = new StreamReader(path);
+                var passwordRead = reader.ReadLine();
+                reader.Close();
 
                 Console.WriteLine("Please enter your password:");
                 var password = Console.ReadLine();
